@@ -1,0 +1,9 @@
+/// <summary>
+/// How the joystick base is placed on screen.
+/// </summary>
+public enum JoystickType
+{
+    Fixed,
+    Floating,
+    Dynamic
+}

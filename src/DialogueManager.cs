@@ -69,9 +69,9 @@ public class DialogueManager : MonoBehaviour
     public void DisplayNextSentance()
     {
 
-        // With one sentence left, the buttons are relabelled so the last press reads as accepting
-        // the upgrade.
-        if (sentences.Count == 1)
+        // With one sentence left in the upgrade offer, the buttons are relabelled so the last press
+        // reads as accepting the upgrade.
+        if (sentences.Count == 1 && type == 2)
         {
             nextText.text = "Улучшить";
             stopText.text = "Нет";

@@ -37,11 +37,10 @@ public class UpgradeSword : MonoBehaviour
     /// </summary>
     public void Upgrade()
     {
-        if(GameObject.FindGameObjectWithTag("Player").GetComponent<HeroKnight>().Money >= 10 * SwordLevel)
+        // Capped at 20; at the cap nothing is taken or placed.
+        if(SwordLevel < 20 && GameObject.FindGameObjectWithTag("Player").GetComponent<HeroKnight>().Money >= 10 * SwordLevel)
         {
             GameObject.FindGameObjectWithTag("Player").GetComponent<HeroKnight>().buy(10 * SwordLevel);
-            // Capped at 20; at the cap the price is still taken and the level 20 button is placed
-            // again.
             if(SwordLevel < 20)
                 SwordLevel++;
             // SwordLevel is at least 2 here, so the level 1 branch is never reached.

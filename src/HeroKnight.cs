@@ -1,13 +1,16 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class Player_Script : MonoBehaviour
+public class HeroKnight : MonoBehaviour
 {
     [Header("Hero Stats")]
     [Range(0, 100)]
     public int HP = 100;
     [Range(0, 100)]
     public int damage = 10;
+    [Range(0, 100)]
+    public int Mana = 100;
+    public int Money;
 
     [Range(0, 10)]
     public float speed = 1.0f;
@@ -189,6 +192,11 @@ public class Player_Script : MonoBehaviour
 
         }
         hpTxt.text = HP.ToString();
+    }
+
+    public void buy(int price)
+    {
+        Money -= price;
     }
 
     private void OnTriggerStay2D(Collider2D other)

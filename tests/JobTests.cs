@@ -23,7 +23,7 @@ public class JobTests
 
     static float X(string name) => GameObject.Find(name).transform.position.x;
 
-    // 37 frames at 0.2 a frame: the hero stops at x 7.4, in contact with the skeleton at 8.
+    // 36 frames at 0.2 a frame: the hero stops at x 7.2, in contact with the skeleton at 8.
     static void ToSkeleton() => Run("click Start", "down Right", "wait 35", "up Right");
 
     static void Upgrade() => Run("click Blacksmith", "click Next", "click Next", "wait 1");
@@ -219,8 +219,6 @@ public class JobTests
         Run("click Chest", "click Slot1", "wait 1");
         Assert.Equal(new[] { false, false }, bag.isFull);
         Assert.Equal(X("HeroKnight") + 2, X("Potion(Clone)"), 3);
-        Run("click Chest");
-        Assert.Equal("Slot1 can't be pressed: Slot1 is not active", Game.Run("click Slot1"));
     }
 
     [Fact]

@@ -41,8 +41,7 @@ public class UpgradeSword : MonoBehaviour
         if(SwordLevel < 20 && GameObject.FindGameObjectWithTag("Player").GetComponent<HeroKnight>().Money >= 10 * SwordLevel)
         {
             GameObject.FindGameObjectWithTag("Player").GetComponent<HeroKnight>().buy(10 * SwordLevel);
-            if(SwordLevel < 20)
-                SwordLevel++;
+            SwordLevel++;
             // SwordLevel is at least 2 here, so the level 1 branch is never reached.
             if (SwordLevel == 1)
                 Instantiate(Level1Btn, SlotBtn.transform);

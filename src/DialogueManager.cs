@@ -30,6 +30,8 @@ public class DialogueManager : MonoBehaviour
 
     public void StartDialogue(Dialogue dialogue)
     {
+        nextText.text = "Далее >>";
+        stopText.text = "";
         type = 1;
         boxAnim.SetBool("boxOpen", true);
         startAnim.SetBool("startOpen", false);

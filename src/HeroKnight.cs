@@ -99,7 +99,6 @@ public class HeroKnight : MonoBehaviour
     {
         if (isGrounded)
         {
-            Flip();
             duoble_jump--;
             rb.AddForce(transform.up * jumpForce, ForceMode2D.Impulse);
             // Still grounded this frame after the impulse, so the jump counter is restored
@@ -126,7 +125,6 @@ public class HeroKnight : MonoBehaviour
 
     public void ButtonUp()
     {
-        Flip();
         HorizontalMove = 0f;
 
     }

@@ -56,7 +56,7 @@ public class Monster_script : MonoBehaviour
         }
 
 
-        if (isHero)
+        if (isHero && !isDeath)
         {
             // Damage is dealt at most once per second; the first hit comes one second after
             // contact because the trigger resets timerAttack.

@@ -11,7 +11,8 @@ public class Sword : MonoBehaviour
 
 
     /// <summary>
-    /// Each press and release flips, so the pair restores the facing.
+    /// Left and Right turn the sword that way and the release turns it back right, so the pair
+    /// restores the facing.
     /// </summary>
     public void Left()
     {
@@ -23,13 +24,15 @@ public class Sword : MonoBehaviour
     public void Right()
     {
         Move_Right = true;
-        Flip();
+        if (!FacingRight)
+            Flip();
 
     }
 
     public void ButtonUp()
     {
-        Flip();
+        if (!FacingRight)
+            Flip();
         if (Move_Left)
         {
             Move_Left = false;

@@ -51,6 +51,7 @@ public class JobTests
         Assert.Equal(1, GameObject.Find("HeroKnight").transform.localScale.x);
         Run("up Right", "wait 5");
         Assert.Equal(4.2, X("HeroKnight"), 2);
+        Assert.Equal(1, GameObject.Find("HeroKnight").transform.localScale.x);
         Assert.False(Get<Animator>("HeroKnight").GetBool("Horizontal_Move"));
         Run("down Left", "wait 4");
         Assert.Equal(3.2, X("HeroKnight"), 2);
@@ -62,6 +63,7 @@ public class JobTests
     {
         Run("click Start", "click Jump", "wait 10");
         Assert.True(GameObject.Find("HeroKnight").transform.position.y > 2.5f);
+        Assert.Equal(-1, GameObject.Find("HeroKnight").transform.localScale.x);
         Assert.True(Get<Animator>("HeroKnight").GetBool("Jump"));
         Run("wait 100");
         Assert.Equal(1.5, GameObject.Find("HeroKnight").transform.position.y, 3);
@@ -90,8 +92,10 @@ public class JobTests
         Assert.True(Get<Animator>("Skeleton").GetBool("Death"));
         Run("wait 45");
         Assert.NotNull(GameObject.Find("Skeleton"));
+        Assert.False(Get<Animator>("Skeleton").GetBool("Attack"));
         Run("wait 10");
         Assert.Null(GameObject.Find("Skeleton"));
+        Assert.Equal(100, Hero.HP);
     }
 
     [Fact]
@@ -107,6 +111,7 @@ public class JobTests
     {
         Run("click Start", "down Right", "down Attack");
         Assert.True(Get<Animator>("Sword").GetBool("isMoveAttack"));
+        Assert.Equal(1, GameObject.Find("Sword").transform.localScale.x);
         Run("up Attack", "up Right", "down Attack");
         Assert.False(Get<Animator>("Sword").GetBool("isMoveAttack"));
         Assert.True(Get<Animator>("Sword").GetBool("isAttack"));

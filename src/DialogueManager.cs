@@ -48,7 +48,7 @@ public class DialogueManager : MonoBehaviour
         DisplayNextSentance();
     }
 
-    public void StartDialoguet2(Dialogue dialogue)
+    public void StartUpgradeDialogue(Dialogue dialogue)
     {
         nextText.text = "Далее >>";
         stopText.text = "";

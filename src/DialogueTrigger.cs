@@ -12,7 +12,7 @@ public class DialogueTrigger : MonoBehaviour
         if (DialogueType == 1)
             FindObjectOfType<DialogueManager>().StartDialogue(dialogue);
         else if (DialogueType == 2)
-            FindObjectOfType<DialogueManager>().StartDialoguet2(dialogue);
+            FindObjectOfType<DialogueManager>().StartUpgradeDialogue(dialogue);
 
 
     }
